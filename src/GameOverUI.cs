@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class GameOverUI : GameUIBase
+{
+    public static GameOverUI inter;
+    public UIEventListener backButton;
+    public UIEventListener aginButton;
+    public UILabel gameScore;
+    public UILabel bestScore;
+    public UILabel distrnce;
+    public UILabel gameGetGold;
+    // Use this for initialization
+    void Awake()
+    {
+        inter = this;
+        backButton.onClick += backButton_OnClick;
+        aginButton.onClick += aginButton_OnClick;
+        gameObject.SetActive(false);
+    }
+
+	// Use this for initialization
+	void Start () {
+	}
+
+    // Update is called once per frame
+    void Update()
+    {
+	
+	}
+
+    void backButton_OnClick(GameObject go)
+    {
+        Application.LoadLevel("Garage");
+    }
+
+    void aginButton_OnClick(GameObject go)
+    {
+        Application.LoadLevel(Application.loadedLevelName);
+    }
+
+    public static void Show()
+    {
+        inter.gameObject.SetActive(true);
+        ADManger.ShowInterstitial();
+        GamePuashUI.Show(false);
+        inter.gameScore.text = GameDate.gameScore.ToString();
+        inter.bestScore.text = PlayerDate.bestScore.ToString();
+        inter.distrnce.text = GameDate.gameDistance.ToString();
+        inter.gameGetGold.text = (PlayerDate.playerGold - GameDate.gameStartGold).ToString();
+    }
+}

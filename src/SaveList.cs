@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SaveList
+{
+    public const string playerGold = "PlayerGold";
+    public const string playerBestScore = "PlayerBestScore";
+    public const string buyCar = "BuyCar";
+}
