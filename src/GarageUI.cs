@@ -132,13 +132,13 @@ public class GarageUI : MonoBehaviour {
     {
         if (Application.isEditor)
         {
-            Application.LoadLevel("Game");
+            SceneSelectUI.Show();
             return;
         }
 
         if (curShowCar.defulOpen || curShowCar.purchased)
         {
-            Application.LoadLevel("Game");
+            SceneSelectUI.Show();
         }else
         {
             TipUI.ShowDefulTime(GameLanguage.GetText(Languages.game_CarLock));

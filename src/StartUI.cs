@@ -18,6 +18,7 @@ public class StartUI : MonoBehaviour {
         Screen.sleepTimeout = -1;
         ADManger.Show();
         ObjectPool.Init();
+        UMengManger.inter.Init();
     }
 	
 	// Update is called once per frame
@@ -32,6 +33,7 @@ public class StartUI : MonoBehaviour {
 
     void topScoreButton_OnClick(GameObject go)
     {
+        TopScoreUI.Show();
     }
 
     void helpButton_OnClick(GameObject go)

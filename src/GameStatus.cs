@@ -1,0 +1,7 @@
+public enum GameStatus
+{
+    WaitStart,
+    Countdown,
+    Gaming,
+    GameOver
+}

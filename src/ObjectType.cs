@@ -1,0 +1,6 @@
+public enum ObjectType
+{
+    Car,
+    Road,
+    Props
+}

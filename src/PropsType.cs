@@ -1,0 +1,7 @@
+public enum PropsType
+{
+    Gold,
+    N2O,
+    Invincible,
+    Magnet
+}
