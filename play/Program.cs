@@ -16,6 +16,7 @@ public static class Host
         Application.levels["Game"] = Scenes.Game;
         Application.platform = android ? RuntimePlatform.Android : RuntimePlatform.IPhonePlayer;
         PlayerPrefs.DeleteAll();
+        StandIn.log.Clear();
         Application.LoadLevel("Start");
         Step();
     }
@@ -26,10 +27,16 @@ public static class Host
         if (Application.Frame(1 / 30f)) Application.Frame(1 / 30f);
     }
 
+    // The track choice is a full-screen panel: NGUI gives the garage below it no touch.
+    static bool Covered(Component c)
+    {
+        return SceneSelectUI.inter != null && SceneSelectUI.inter.gameObject.activeSelf && c.transform.parent != SceneSelectUI.inter.transform;
+    }
+
     static T Find<T>(string name) where T : Component
     {
         Car car = GameManger.getCurCar;
-        T found = Object.FindObjectsOfType<T>().Where(t => t.name == name)
+        T found = Object.FindObjectsOfType<T>().Where(t => t.name == name && !Covered(t))
             .OrderBy(t => car == null ? 0 : Math.Abs(t.transform.position.z - car.transform.position.z)).FirstOrDefault();
         if (found == null) Console.WriteLine("no active " + name);
         return found;

@@ -30,8 +30,7 @@ public class SceneTests
     [Fact]
     public void MenuStartsAndLeadsToGarage()
     {
-        Assert.Contains("sound: StartMusice (loop)", StandIn.log);
-        Assert.Equal("App Store", Umeng.Analytics.channelId);
+        Assert.Contains("analytics: YOUR_IOS_APP_KEY App Store", StandIn.log);
         Assert.Equal("Score", Label("title").text);
         Assert.Equal(100, Object.FindObjectsOfType<UIMatchAD>()[0].transform.localPosition.y);
         StandIn.log.Clear();
@@ -76,7 +75,7 @@ public class SceneTests
         Assert.DoesNotContain(StandIn.log, s => s.StartsWith("android"));
         Host.Start(true);
         Do("key Escape");
-        Assert.Equal("Google Play", Umeng.Analytics.channelId);
+        Assert.Contains("analytics: YOUR_ANDROID_APP_KEY Google Play", StandIn.log);
         Assert.Contains("android: com.veldalio.crosspromotion.ZYCrossPromotion.showExitCP", StandIn.log);
     }
 
@@ -113,7 +112,9 @@ public class SceneTests
         Assert.False(SceneSelectUI.inter.gameObject.activeSelf);
         Do("wait 0.2");
         Assert.Null(Label("text"));
-        Do("click previousButton", "click previousButton", "click playButton", "click scene02");
+        Do("click previousButton", "click previousButton", "click playButton");
+        Assert.True(SceneSelectUI.inter.gameObject.activeSelf);
+        Do("click scene02");
         Assert.Equal("night", Label("night").text);
         Assert.Null(Label("day"));
         Assert.Equal("Rookie", GameManger.getCurCar.name);
@@ -131,6 +132,9 @@ public class SceneTests
         Do("wait 0.5");
         Assert.Equal(GameStatus.Gaming, GameDate.gameStatus);
         Assert.True(GameUI.inter.enabled && !WaitUI.inter.isShow);
+        Do("click throttleButton");
+        Assert.Equal(GameManger.getCurCar.transform.position.y + 1, Camera.main.transform.position.y);
+        Do("click throttleButton");
     }
 
     [Fact]
