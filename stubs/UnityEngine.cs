@@ -99,8 +99,9 @@ public class GameObject : Object
 
     public void SetActive(bool value)
     {
+        bool wakes = value && !active;
         active = value;
-        if (value) Application.AwakeAll();
+        if (wakes) Application.AwakeAll();
     }
 
     public Component AddComponent(Type type)
