@@ -74,7 +74,7 @@ public class Car : MonoBehaviour {
     /// </summary>
     public void UseN2O(bool use)
     {
-        useN2O = use && n2o >= maxN2O;
+        useN2O = useN2O || use && n2o >= maxN2O;
     }
 
     void Update()

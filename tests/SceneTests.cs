@@ -145,6 +145,8 @@ public class SceneTests
         Assert.Equal(car.shiftSpeed, car.transform.position.x, 0);
         Do("touch N2O", "click n2oButton", "wait 1");
         Assert.True(car.isUseN2O && car.getMoveSpeed > car.moveSpeed);
+        Do("click n2oButton");
+        Assert.True(car.isUseN2O);
         Assert.InRange(GameDate.gameScore, GameDate.gameDistance + 1, 10000);
         Do("wait 2", "press brakesButton", "wait 1");
         Assert.False(car.isUseN2O);
