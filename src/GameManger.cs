@@ -122,7 +122,7 @@ public class GameManger : MonoBehaviour {
         inter.invincibleTime = 5;
     }
 
-    public static void DoManger()
+    public static void DoMagnet()
     {
         Props.isMagnet = true;
         inter.magnetTime = 10;
