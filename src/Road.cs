@@ -40,11 +40,11 @@ public class Road : MonoBehaviour
         return _connectRoads[UnityEngine.Random.Range(0, _connectRoads.Count)];
     }
 
-    public Road GetConnectRoad(int inex)
+    public Road GetConnectRoad(int index)
     {
-        if (inex < _connectRoads.Count)
+        if (index < _connectRoads.Count)
         {
-            return _connectRoads[inex];
+            return _connectRoads[index];
         }
         return null;
     }
@@ -52,12 +52,12 @@ public class Road : MonoBehaviour
     /// <summary>
     /// 添加背景图的连接列表信息
     /// </summary>
-    /// <param name="roadName">连接的背景图名字</param>
-    public void AddConnectRoad(Road roadName)
+    /// <param name="road">连接的背景图</param>
+    public void AddConnectRoad(Road road)
     {
-        if (!_connectRoads.Contains(roadName))
+        if (!_connectRoads.Contains(road))
         {
-            _connectRoads.Add(roadName);
+            _connectRoads.Add(road);
         }
         else
         {
@@ -83,10 +83,10 @@ public class Road : MonoBehaviour
     /// <summary>
     /// 移除一个并道连接信息
     /// </summary>
-    /// <param name="roadName">并道图名字</param>
-    public void RemoveConnectRoad(Road roadName)
+    /// <param name="road">并道图</param>
+    public void RemoveConnectRoad(Road road)
     {
-        _connectRoads.Remove(roadName);
+        _connectRoads.Remove(road);
     }
 
     /// <summary>
